@@ -41,7 +41,8 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
 		// not leave the menu frozen.
 		UnityEngine.Time.timeScale = (float)1;
 		// First Start in a process always forces steering to "Button", overwriting any saved
-		// choice; music is set only when the stored value is neither "On" nor "off".
+		// choice; music is set only when the stored value is neither "On" nor "off", and a saved
+		// "off" mutes the listener.
 		if ((bool)MainMenuScript.controleboolean) {
 			UnityEngine.PlayerPrefs.SetString("Steering", "Button");
 			UnityEngine.PlayerPrefs.Save();
@@ -51,6 +52,8 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
 				UnityEngine.PlayerPrefs.SetString("music", "On");
 				UnityEngine.PlayerPrefs.Save();
 				UnityEngine.AudioListener.volume = 1f;
+			} else if (UnityEngine.PlayerPrefs.GetString("music") == "off") {
+				UnityEngine.AudioListener.volume = 0f;
 			}
 			MainMenuScript.controleboolean = false;
 		}

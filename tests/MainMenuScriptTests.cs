@@ -65,9 +65,9 @@ public class MainMenuScriptTests
 	}
 
 	[Fact]
-	public void FirstStartKeepsMusicOff()
+	public void FirstStartKeepsMusicOffAndMutes()
 	{
-		AudioListener.volume = 0;
+		AudioListener.volume = 1;
 		MainMenuScript.controleboolean = true;
 		PlayerPrefs.SetString("Steering", "Tilt");
 		PlayerPrefs.SetString("music", "off");
