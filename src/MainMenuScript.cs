@@ -41,8 +41,8 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
 		// not leave the menu frozen.
 		UnityEngine.Time.timeScale = (float)1;
 		// First Start in a process always forces steering to "Button", overwriting any saved
-		// choice; music is set only when the stored value is neither "On" nor "off", and a saved
-		// "off" mutes the listener.
+		// choice; music is set only when the stored value is neither "On" nor "off".
+		// A saved "off" mutes the listener.
 		if ((bool)MainMenuScript.controleboolean) {
 			UnityEngine.PlayerPrefs.SetString("Steering", "Button");
 			UnityEngine.PlayerPrefs.Save();
