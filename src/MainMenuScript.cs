@@ -39,11 +39,11 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
 	{
 		// Resets time scale to 1 on entry, so a scene that paused the game by setting it to 0 does
 		// not leave the menu frozen.
-		UnityEngine.Time.timeScale = (float)1;
+		UnityEngine.Time.timeScale = 1f;
 		// First Start in a process always forces steering to "Button", overwriting any saved
 		// choice; music is set only when the stored value is neither "On" nor "off".
 		// A saved "off" mutes the listener.
-		if ((bool)MainMenuScript.controleboolean) {
+		if (MainMenuScript.controleboolean) {
 			UnityEngine.PlayerPrefs.SetString("Steering", "Button");
 			UnityEngine.PlayerPrefs.Save();
 			// The check is case sensitive, and "On" and "off" must match the strings showGUI
@@ -95,10 +95,10 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
 		this.moreStyle.active.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/more");
 		// Layout is authored for an 800x480 screen and scaled per axis, so the aspect ratio
 		// follows the device.
-		this.backgroundScreenPos1 = new UnityEngine.Rect((float)0, (float)0, (float)this.GetWidth((float)800), (float)this.GetHeight((float)480));
-		this.playPos = new UnityEngine.Rect((float)this.GetWidth((float)550), (float)this.GetHeight((float)360), (float)this.GetWidth((float)210), (float)this.GetHeight((float)70));
-		this.ratePos = new UnityEngine.Rect((float)this.GetWidth((float)40), (float)this.GetHeight((float)280), (float)this.GetWidth((float)180), (float)this.GetHeight((float)60));
-		this.morePos = new UnityEngine.Rect((float)this.GetWidth((float)40), (float)this.GetHeight((float)360), (float)this.GetWidth((float)180), (float)this.GetHeight((float)60));
+		this.backgroundScreenPos1 = new UnityEngine.Rect(0, 0, this.GetWidth(800), this.GetHeight(480));
+		this.playPos = new UnityEngine.Rect(this.GetWidth(550), this.GetHeight(360), this.GetWidth(210), this.GetHeight(70));
+		this.ratePos = new UnityEngine.Rect(this.GetWidth(40), this.GetHeight(280), this.GetWidth(180), this.GetHeight(60));
+		this.morePos = new UnityEngine.Rect(this.GetWidth(40), this.GetHeight(360), this.GetWidth(180), this.GetHeight(60));
 		// Boxed as object and read through ToBool; only true and false are ever stored.
 		this.isQuit = false;
 	}
@@ -120,7 +120,7 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
 	{
 		// Settings screen takes priority over the quit prompt, so a back press while in settings
 		// only shows its effect after leaving settings.
-		if ((bool)this.iscontrole) {
+		if (this.iscontrole) {
 			this.showcontrole();
 		} else {
 			if (Boo.Lang.Runtime.RuntimeServices.ToBool(this.isQuit)) {
@@ -135,14 +135,14 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
 	{
 		// Background uses the scaled 800x480 layout, while the buttons below are placed by screen
 		// fractions directly.
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)this.GetWidth((float)800), (float)this.GetHeight((float)480)), this.Quitbg);
-		if ((bool)UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.5f, UnityEngine.Screen.width * 0.15f, UnityEngine.Screen.height * 0.15f), string.Empty, this.Quittaxture)) {
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, this.GetWidth(800), this.GetHeight(480)), this.Quitbg);
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.5f, UnityEngine.Screen.width * 0.15f, UnityEngine.Screen.height * 0.15f), string.Empty, this.Quittaxture)) {
 			// Cleared before Application.Quit because quitting is ignored on some platforms, such
 			// as the editor, and the menu keeps running.
 			this.isQuit = false;
 			UnityEngine.Application.Quit();
 		}
-		if ((bool)UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.55f, UnityEngine.Screen.height * 0.5f, UnityEngine.Screen.width * 0.15f, UnityEngine.Screen.height * 0.15f), string.Empty, this.TryMetaxture)) {
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.55f, UnityEngine.Screen.height * 0.5f, UnityEngine.Screen.width * 0.15f, UnityEngine.Screen.height * 0.15f), string.Empty, this.TryMetaxture)) {
 			this.isQuit = false;
 		}
 	}
@@ -153,8 +153,8 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void showcontrole()
 	{
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)this.GetWidth((float)800), (float)this.GetHeight((float)480)), this.settingsMenubg);
-		if ((bool)UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.04f, UnityEngine.Screen.height * 0.8f, UnityEngine.Screen.width * 0.2f, UnityEngine.Screen.height * 0.125f), string.Empty, this.backtaxture)) {
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, this.GetWidth(800), this.GetHeight(480)), this.settingsMenubg);
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.04f, UnityEngine.Screen.height * 0.8f, UnityEngine.Screen.width * 0.2f, UnityEngine.Screen.height * 0.125f), string.Empty, this.backtaxture)) {
 			this.iscontrole = false;
 		}
 		// If "Steering" holds any other value, including empty, none of the three branches run and
@@ -162,47 +162,47 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
 		if (UnityEngine.PlayerPrefs.GetString("Steering") == "Steer") {
 			// Empty boxes drawn under buttons at the same rect act as a frame behind each choice.
 			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width * 0.05f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty);
-			if ((bool)UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.05f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty, this.steeringtextureselcted)) {
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.05f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty, this.steeringtextureselcted)) {
 				UnityEngine.PlayerPrefs.SetString("Steering", "Steer");
 				UnityEngine.PlayerPrefs.Save();
 			}
 			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width * 0.35f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty);
-			if ((bool)UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.35f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty, this.tiltTEXTURE)) {
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.35f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty, this.tiltTEXTURE)) {
 				UnityEngine.PlayerPrefs.SetString("Steering", "Tilt");
 				UnityEngine.PlayerPrefs.Save();
 			}
 			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width * 0.65f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty);
-			if ((bool)UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.65f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty, this.ButtonSteerDis)) {
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.65f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty, this.ButtonSteerDis)) {
 				UnityEngine.PlayerPrefs.SetString("Steering", "Button");
 				UnityEngine.PlayerPrefs.Save();
 			}
 		} else {
 			if (UnityEngine.PlayerPrefs.GetString("Steering") == "Tilt") {
-				if ((bool)UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.05f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty, this.steeringtexture)) {
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.05f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty, this.steeringtexture)) {
 					UnityEngine.PlayerPrefs.SetString("Steering", "Steer");
 					UnityEngine.PlayerPrefs.Save();
 				}
 				UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width * 0.35f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty);
-				if ((bool)UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.35f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty, this.tiltTEXTUREselected)) {
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.35f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty, this.tiltTEXTUREselected)) {
 					UnityEngine.PlayerPrefs.SetString("Steering", "Tilt");
 					UnityEngine.PlayerPrefs.Save();
 				}
-				if ((bool)UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.65f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty, this.ButtonSteerDis)) {
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.65f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty, this.ButtonSteerDis)) {
 					UnityEngine.PlayerPrefs.SetString("Steering", "Button");
 					UnityEngine.PlayerPrefs.Save();
 				}
 			} else {
 				if (UnityEngine.PlayerPrefs.GetString("Steering") == "Button") {
-					if ((bool)UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.05f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty, this.steeringtexture)) {
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.05f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty, this.steeringtexture)) {
 						UnityEngine.PlayerPrefs.SetString("Steering", "Steer");
 						UnityEngine.PlayerPrefs.Save();
 					}
 					UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width * 0.35f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty);
-					if ((bool)UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.35f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty, this.tiltTEXTURE)) {
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.35f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty, this.tiltTEXTURE)) {
 						UnityEngine.PlayerPrefs.SetString("Steering", "Tilt");
 						UnityEngine.PlayerPrefs.Save();
 					}
-					if ((bool)UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.65f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty, this.ButtonSteer)) {
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.65f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.3f), string.Empty, this.ButtonSteer)) {
 						UnityEngine.PlayerPrefs.SetString("Steering", "Button");
 						UnityEngine.PlayerPrefs.Save();
 					}
@@ -215,35 +215,35 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
 	{
 		UnityEngine.GUI.DrawTexture(this.backgroundScreenPos1, this.backgroundScreen1);
 		// Height uses Screen.width as well, so the button stays square on any aspect ratio.
-		if ((bool)UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.72f, UnityEngine.Screen.height * 0.15f, UnityEngine.Screen.width * 0.1f, UnityEngine.Screen.width * 0.1f), string.Empty, this.settingbtn)) {
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.72f, UnityEngine.Screen.height * 0.15f, UnityEngine.Screen.width * 0.1f, UnityEngine.Screen.width * 0.1f), string.Empty, this.settingbtn)) {
 			this.iscontrole = true;
 		}
-		if ((bool)UnityEngine.GUI.Button(this.playPos, string.Empty, this.playStyle)) {
+		if (UnityEngine.GUI.Button(this.playPos, string.Empty, this.playStyle)) {
 			// The activity indicator is started before LoadLevel, which runs synchronously in the
 			// same frame.
 			this.StartCoroutine(this.Load());
 			UnityEngine.Application.LoadLevel("LevelSelector");
 		}
-		if ((bool)UnityEngine.GUI.Button(this.ratePos, string.Empty, this.rateStyle)) {
+		if (UnityEngine.GUI.Button(this.ratePos, string.Empty, this.rateStyle)) {
 			UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.trafficjam");
 		}
-		if ((bool)UnityEngine.GUI.Button(this.morePos, string.Empty, this.moreStyle)) {
+		if (UnityEngine.GUI.Button(this.morePos, string.Empty, this.moreStyle)) {
 			UnityEngine.Application.OpenURL("https://play.google.com/store/apps/developer?id=Example+Developer");
 		}
 		// Both checks read PlayerPrefs again, so a toggle in the first block makes the second draw
 		// its button in the same frame; the second button cannot also register that click.
 		if (UnityEngine.PlayerPrefs.GetString("music") == "off") {
-			if ((bool)UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.85f, UnityEngine.Screen.height * 0.15f, UnityEngine.Screen.width * 0.1f, UnityEngine.Screen.width * 0.1f), string.Empty, this.SoundOff)) {
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.85f, UnityEngine.Screen.height * 0.15f, UnityEngine.Screen.width * 0.1f, UnityEngine.Screen.width * 0.1f), string.Empty, this.SoundOff)) {
 				UnityEngine.PlayerPrefs.SetString("music", "On");
 				UnityEngine.PlayerPrefs.Save();
-				UnityEngine.AudioListener.volume = (float)1;
+				UnityEngine.AudioListener.volume = 1f;
 			}
 		}
 		if (UnityEngine.PlayerPrefs.GetString("music") == "On") {
-			if ((bool)UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.85f, UnityEngine.Screen.height * 0.15f, UnityEngine.Screen.width * 0.1f, UnityEngine.Screen.width * 0.1f), string.Empty, this.SoundOn)) {
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.85f, UnityEngine.Screen.height * 0.15f, UnityEngine.Screen.width * 0.1f, UnityEngine.Screen.width * 0.1f), string.Empty, this.SoundOn)) {
 				UnityEngine.PlayerPrefs.SetString("music", "off");
 				UnityEngine.PlayerPrefs.Save();
-				UnityEngine.AudioListener.volume = (float)0;
+				UnityEngine.AudioListener.volume = 0f;
 			}
 		}
 	}
@@ -277,7 +277,7 @@ public class MainMenuScript : UnityEngine.MonoBehaviour
 	{
 		UnityEngine.Handheld.SetActivityIndicatorStyle(UnityEngine.AndroidActivityIndicatorStyle.Large);
 		UnityEngine.Handheld.StartActivityIndicator();
-		yield return new UnityEngine.WaitForSeconds((float)0);
+		yield return new UnityEngine.WaitForSeconds(0f);
 	}
 	
 	public virtual void Main()
